@@ -1,6 +1,5 @@
 using VELVELOR;
 using System.Management;
-using MicrosoftHelper;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,5 +1,8 @@
-using VELVELOR.Resources;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
@@ -11,6 +14,7 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using Business;
 using System.Diagnostics;
+using VTRegScan;
 
 namespace VELVELOR
 {
@@ -44,6 +48,12 @@ namespace VELVELOR
         /// it.
         /// </summary>
         public static string PROBLEM_COUNT_KEY = "PROBLEM_COUNT";
+        public static string FIX_COUNT_KEY = "FIX_COUNT";
+        public static string LAST_SCANDATE_KEY = "LAST_SCANDATE";
+        /// <summary>
+        /// The stored RegistrationStatus, as the enum's number; CheckActivation only reads it.
+        /// </summary>
+        public static string REGISTRATION_STATUS_KEY = "REGISTRATION_STATUS";
         /// <summary>
         /// These counters and strings are static, so every Optimizer instance shares them. A second
         /// window, or a new scan, sees the values left by the last run unless they are reset.
@@ -59,9 +69,41 @@ namespace VELVELOR
         private static string _sHive = "";
         private static string _sSegment = "";
 
+        /// <summary>
+        /// The scan's texts and states by slot, 0 to 28, copied into the results and settings
+        /// windows by BindItemCollection and BindSettingsItemCollection.
+        /// </summary>
+        private string[] itemCollection = new string[29];
+        /// <summary>
+        /// The slots handed back by a results or settings window's Back, read by BindDataValues
+        /// and BindSettingsDataValues while _IsActive is true.
+        /// </summary>
+        private string[] bindingDataValues = new string[29];
+        private bool _IsActive;
+        private string[] lstItem = new string[1];
+        private List<string> list = new List<string>();
+        private List<string> windowsUpdateList = new List<string>();
+        private List<string> browserSecuritySettings = new List<string>();
+        private List<string> runningProcess = new List<string>();
+        private List<string> cpuRunningProcess = new List<string>();
+        private List<string> junkFileCleanup = new List<string>();
+        private string Time;
+        private int fixedCount;
+        private int problemCount;
+        private Thread optimizerThread;
+        private cRegScan _RegScan;
+        private ObservableCollection<ScanData> _Results;
+        private DispatcherTimer _aUpdateTimer;
+
         #endregion
 
         #region Layout
+
+        public Optimizer()
+        {
+            InitializeComponent();
+            InitFields();
+        }
 
         internal Image imgOptimizerHeader;
         internal Button btnMinimize;
@@ -362,6 +404,64 @@ namespace VELVELOR
         #endregion
 
         #region Events
+
+        /// <summary>
+        /// A new window starts the scan. One opened by a results or settings window's Back
+        /// (_IsActive true) shows the handed-back data without scanning.
+        /// </summary>
+        private void Window_ContentRendered(object sender, EventArgs e)
+        {
+            if (!_IsActive)
+            {
+                StartOptimizerProcess();
+            }
+            else
+            {
+                btnAbort.Visibility = Visibility.Hidden;
+                lblNowScanning.Visibility = Visibility.Hidden;
+                lblStatusNowScanning.Visibility = Visibility.Hidden;
+                lblTimeElapsed.Content = Time;
+            }
+        }
+
+        private void btnScan_Click(object sender, RoutedEventArgs e)
+        {
+            _IsActive = false;
+            btnAbort.Visibility = Visibility.Visible;
+            lblNowScanning.Visibility = Visibility.Visible;
+            lblStatusNowScanning.Visibility = Visibility.Visible;
+            StartOptimizerProcess();
+        }
+
+        private void btnMinimize_Click(object sender, RoutedEventArgs e)
+        {
+            WindowState = WindowState.Minimized;
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// The Back of the results and settings windows: a new Optimizer gets their data, with
+        /// _IsActive set so that its result and settings handlers bind bindingDataValues.
+        /// </summary>
+        internal static void ShowHandedBack(string[] arrayValues, string elapsedTime, List<string> listItems, List<string> windowslistItems,
+            List<string> browserSettings, List<string> memmoryRunningProcess, List<string> cpuRunningProcess, List<string> junkFiles)
+        {
+            var optimizer = new Optimizer();
+            optimizer.bindingDataValues = arrayValues;
+            optimizer._IsActive = true;
+            optimizer.Time = elapsedTime;
+            optimizer.list = listItems;
+            optimizer.windowsUpdateList = windowslistItems;
+            optimizer.browserSecuritySettings = browserSettings;
+            optimizer.runningProcess = memmoryRunningProcess;
+            optimizer.cpuRunningProcess = cpuRunningProcess;
+            optimizer.junkFileCleanup = junkFiles;
+            optimizer.Show();
+        }
 
         /// <summary>
         /// Opens the results window on the driver update tab. When no scan is running (_IsActive

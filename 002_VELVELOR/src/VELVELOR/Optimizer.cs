@@ -61,6 +61,31 @@ namespace VELVELOR
         }
         #endregion
 
+        #region ActionDuringAbort
+
+        /// <summary>
+        /// Called by btnAbort_Click on the UI thread: the progress goes back to zero, the check
+        /// statuses are cleared and the "now scanning" labels hidden.
+        /// </summary>
+        private void ActionDuringAbort()
+        {
+            rectangle2.Width = 0;
+            lblPercentageProgress.Content = GetProgressBarValue(0);
+            lblStatusFirewall.Text = string.Empty;
+            lblStatusJunkFileCleanUp.Text = string.Empty;
+            lblStatusSystemStartUp.Text = string.Empty;
+            lblStatusWindowsUpdate.Text = string.Empty;
+            lblStatusSystemRestore.Text = string.Empty;
+            lblStatusCPUUsage.Text = string.Empty;
+            lblStatusMemoryCheck.Text = string.Empty;
+            lblStatusBrowserCheck.Text = string.Empty;
+            lblStatusRegistryOptimizer.Text = string.Empty;
+            lblStatusDriversUpdateList.Text = string.Empty;
+            lblNowScanning.Visibility = Visibility.Hidden;
+            lblStatusNowScanning.Visibility = Visibility.Hidden;
+        }
+        #endregion
+
         #region ReturnProgressBar
 
         private string GetProgressBarValue(double ID)
@@ -72,6 +97,17 @@ namespace VELVELOR
             return value + " %";
 
 
+        }
+        #endregion
+
+        #region Clamp
+
+        /// <summary>
+        /// The value limited to the range from min to max.
+        /// </summary>
+        private static double Clamp(double value, double min, double max)
+        {
+            return Math.Max(min, Math.Min(max, value));
         }
         #endregion
 
@@ -253,11 +289,10 @@ namespace VELVELOR
 
             foreach (System.IO.DirectoryInfo directory in directories)
             {
-                System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(itemArray);
-
                 try
                 {
                     itemArray[0] = directory.Name;
+                    System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(itemArray);
 
                     timeString = directory.CreationTime.ToString();
                     filelocation = directory.Name;
@@ -277,10 +312,10 @@ namespace VELVELOR
             System.IO.FileInfo[] files = directoryInfo.GetFiles();
             foreach (System.IO.FileInfo file in files)
             {
-                System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(itemArray);
                 try
                 {
                     itemArray[0] = file.Name;
+                    System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(itemArray);
                     filelocation = file.Name;
                     filesize = file.Length;
                     filesizecount = filesizecount + filesize;

@@ -23,11 +23,7 @@ namespace VELVELOR
 
     using NetInventory;
 
-    using VELVELOR.FirewallStatus;
-
     using VTRegScan;
-
-    using DataRow = Business.DataRow;
 
     #endregion
 
@@ -421,6 +417,72 @@ namespace VELVELOR
         }
 
         /// <summary>
+        ///     On Windows 7 (version 6.1), turns off Internet Explorer's default browser check
+        /// </summary>
+        public void DefaultBrowserOptionInWin7()
+        {
+            var version = Environment.OSVersion.Version;
+            if (version.Major == 6 && version.Minor == 1)
+            {
+                this.TurnOffDefaultBrowserCheck();
+            }
+        }
+
+        /// <summary>
+        ///     On Windows XP (version 5.1, or 5.2 for the x64 edition), turns off Internet
+        ///     Explorer's default browser check
+        /// </summary>
+        public void DefaultBrowserOptionInXP()
+        {
+            var version = Environment.OSVersion.Version;
+            if (version.Major == 5 && (version.Minor == 1 || version.Minor == 2))
+            {
+                this.TurnOffDefaultBrowserCheck();
+            }
+        }
+
+        /// <summary>
+        ///     Stops Internet Explorer asking the current user to make it the default browser
+        /// </summary>
+        private void TurnOffDefaultBrowserCheck()
+        {
+            using (var key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Main"))
+            {
+                key.SetValue("Check_Associations", "no");
+            }
+            this.browserSecuritySettings.Add("Turned off the Internet Explorer default browser check");
+        }
+
+        /// <summary>
+        ///     The licence check. It reads the stored registration status, which nothing in the
+        ///     program writes; a missing or unreadable value counts as Not_Registered. Unless the
+        ///     copy is Registered, the activation popup shows the status and this scan's counts;
+        ///     for Expired or Invalid_Registration its Close button ends the program.
+        /// </summary>
+        private void CheckActivation()
+        {
+            int stored;
+            var status = int.TryParse(new Util.RegistryManager().Read(REGISTRATION_STATUS_KEY), out stored)
+                         && Enum.IsDefined(typeof(Util.RegistrationStatus), stored)
+                             ? (Util.RegistrationStatus)stored
+                             : Util.RegistrationStatus.Not_Registered;
+            if (status != Util.RegistrationStatus.Registered)
+            {
+                this.Dispatcher.BeginInvoke(
+                    new Action(
+                        () =>
+                            {
+                                var popup = new MessageBoxPopup();
+                                popup.isClose = status == Util.RegistrationStatus.Not_Registered;
+                                popup.lblIssuesMessage.Content = status.ToString();
+                                popup.lblIssues.Text = this.problemCount + " problems found, " + this.fixedCount + " fixed.";
+                                popup.Owner = this;
+                                popup.ShowDialog();
+                            }));
+            }
+        }
+
+        /// <summary>
         ///     Reset data
         /// </summary>
         private void ResetData()
@@ -487,8 +549,8 @@ namespace VELVELOR
         private void RegScan_CurrentPath(string hive, string path)
         {
             // Only the most recent hive and path are kept; each call overwrites the previous pair.
-            this._sHive = hive;
-            this._sPath = path;
+            _sHive = hive;
+            _sPath = path;
         }
 
         /// <summary>
@@ -498,7 +560,7 @@ namespace VELVELOR
         {
             // This counts one step for each key the scanner reports. It is never reset in this
             // method.
-            this._iKeyCounter++;
+            _iKeyCounter++;
         }
 
         /// <summary>
@@ -512,8 +574,8 @@ namespace VELVELOR
         /// </param>
         private void RegScan_LabelChange(string phase, string label)
         {
-            this._sPhase = phase;
-            this._sLabel = label;
+            _sPhase = phase;
+            _sLabel = label;
         }
 
         /// <summary>
@@ -539,8 +601,8 @@ namespace VELVELOR
         {
             // _sMatch keeps only the data of the latest match, while _iResultsCounter counts every
             // match so far.
-            this._sMatch = data;
-            this._iResultsCounter++;
+            _sMatch = data;
+            _iResultsCounter++;
             string MyValue0 = root.ToString();
             string MyValue1 = key;
             string MyValue2 = value;
@@ -556,7 +618,7 @@ namespace VELVELOR
         /// </summary>
         private void RegScan_ProcessChange()
         {
-            this._iSegmentCounter++;
+            _iSegmentCounter++;
         }
 
         /// <summary>
@@ -572,7 +634,7 @@ namespace VELVELOR
         {
             // Both completion handlers set the same text. Whichever of them runs last leaves "Scan
             // Complete!" as the segment label.
-            this._sSegment = "Scan Complete!";
+            _sSegment = "Scan Complete!";
         }
 
         /// <summary>
@@ -580,7 +642,7 @@ namespace VELVELOR
         /// </summary>
         private void RegScan_ScanComplete()
         {
-            this._sSegment = "Scan Complete!";
+            _sSegment = "Scan Complete!";
             // This is the only place shown here that clears IsTimerOn.
             this.IsTimerOn = false;
         }
@@ -595,7 +657,7 @@ namespace VELVELOR
         {
             // The latest count reported by the scanner becomes the upper bound for progress. Each
             // later report replaces it.
-            this._iProgressMax = count;
+            _iProgressMax = count;
         }
 
         /// <summary>
@@ -606,7 +668,7 @@ namespace VELVELOR
         /// </param>
         private void RegScan_StatusChange(string label)
         {
-            this._sSegment = label;
+            _sSegment = label;
         }
 
         /// <summary>
