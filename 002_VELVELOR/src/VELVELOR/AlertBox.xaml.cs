@@ -17,13 +17,14 @@ namespace VELVELOR {
         /// </summary>
         private static AlertBox newMessageBox;
         /// <summary>
-        /// Set only by the click handlers, "1" for OK and "2" for Cancel. Being static and never
-        /// cleared, it is null before any click and otherwise keeps the last click's code.
+        /// Set by the click handlers, "1" for OK and "2" for Cancel. Each new box clears it, so a
+        /// box closed without a click returns null.
         /// </summary>
         private static string Button_id;
 
         public AlertBox() {
             InitializeComponent();
+            Button_id = null;
         }
 
         public static string ShowBox(string txtMessage) {

@@ -133,9 +133,12 @@ namespace VELVELOR
                     rk.SetValue(AppName, System.Windows.Forms.Application.ExecutablePath.ToString());
                     rk.Close();
                 }
+                else
+                    rk.Close();
             }
             else
             {
+                rk.Close();
                 rk = Registry.LocalMachine.OpenSubKey(runKey, true);
                 // Passing false means a name that is not present is ignored instead of throwing,
                 // so disabling the same entry twice is harmless.
@@ -358,9 +361,11 @@ namespace VELVELOR
                     var cretionstatus3 = creationstatus.Substring(4, creationstatus.Length - 23);
                     var cretionstatus4 = creationstatus.Substring(6, creationstatus.Length - 23);
                     var cretionstatus5 = cretionstatus3 + "-" + cretionstatus4 + "-" + cretionstatus1;
-                    // Parsing depends on the current culture's field order. If the parse fails,
-                    // creationTime becomes DateTime.MinValue, so that point never matches today.
-                    DateTime.TryParse(cretionstatus5, out creationTime);
+                    // The text is parsed in that fixed order, whatever the current culture. If the
+                    // parse fails, creationTime becomes DateTime.MinValue, so that point never
+                    // matches today.
+                    DateTime.TryParseExact(cretionstatus5, "MM-dd-yyyy", System.Globalization.CultureInfo.InvariantCulture,
+                        System.Globalization.DateTimeStyles.None, out creationTime);
                     DateTime dCurrentDate = DateTime.Now;
                     DateTime dInputDate = creationTime;
                     // "Created today" is decided by comparing the two dates formatted the same

@@ -138,6 +138,8 @@ namespace VELVELOR
                 // Slot 27 carries the CPU percentage text. BindItemCollection and
                 // BindSettingsItemCollection copy it out by the same index.
                 itemCollection[27] = (_checkCPUUsage + "%");
+                _counter.Dispose();
+                ramCounter.Dispose();
             }
             catch (Exception ex)
             {
@@ -241,10 +243,8 @@ namespace VELVELOR
                     row[1] = AllProcess[i].Id.ToString();
                     int min = 0;
 
-                    // Minutes is only the minutes component (0–59) of the CPU time. A process with
-                    // 1 h 1 min of CPU time gives 1 and is not listed, while one with 3 min gives
-                    // 3 and is.
-                    int.TryParse(AllProcess[i].TotalProcessorTime.Duration().Minutes.ToString(), out min);
+                    // TotalMinutes counts the whole CPU time, so 1 h 1 min gives 61.
+                    min = (int)AllProcess[i].TotalProcessorTime.Duration().TotalMinutes;
 
                     string processName = AllProcess[i].ProcessName; 
 
@@ -388,9 +388,8 @@ namespace VELVELOR
 
             /*After Finish all operation..... */
             action = null;
-            // The loop restarts at 91 and runs to 100, so the label briefly steps back from 95
-            // before reaching 100% at the full width of 304.
-            for (double i = 91; i <= 100; i++)
+            // The loop goes on from 96 to 100% at the full width of 304.
+            for (double i = 96; i <= 100; i++)
             {
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
                 rectangle2.Dispatcher.Invoke(action = new Action(() => rectangle2.Width = 304), System.Windows.Threading.DispatcherPriority.Normal);

@@ -384,7 +384,7 @@ namespace VELVELOR
                 RegistryValueKind.DWord); //Optimized the option  Allow programmatic clipboard access to Disable
             this.browserSecuritySettings.Add("Optimized the option Allow programmatic clipboard access");
             key.SetValue(
-                "1001", "3",
+                "2103", "3",
                 RegistryValueKind.DWord); //Optimized the option Allow Status bar updates via script to Disable
             this.browserSecuritySettings.Add("Optimized the option Allow Status bar updates via script");
             key.SetValue(
@@ -397,6 +397,7 @@ namespace VELVELOR
             key1.SetValue("1A00", "1", RegistryValueKind.DWord);
                 //Optimized the option User Authentication Login
             key.Close();
+            key1.Close();
         }
 
         /// <summary>
