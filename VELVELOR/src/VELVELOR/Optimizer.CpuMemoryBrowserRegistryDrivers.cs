@@ -77,7 +77,7 @@ namespace VELVELOR
             {
                 // The bar's full width is 304. This step holds it at 60%: 304 × 0.6 = 182.4. With
                 // no Sleep in this loop, the label jumps straight to 60%.
-                rectangle2.Dispatcher.Invoke(action = new Action(() => rectangle2.Width = 182.4), System.Windows.Threading.DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 182.4), System.Windows.Threading.DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             }
@@ -167,7 +167,7 @@ namespace VELVELOR
                 // The 125 ms pause spreads ten updates over about 1.25 s, so the change is
                 // visible.
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectangle2.Dispatcher.Invoke(action = new Action(() => rectangle2.Width = 212.8), System.Windows.Threading.DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 212.8), System.Windows.Threading.DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             }
@@ -286,7 +286,7 @@ namespace VELVELOR
                 for (double i = 71; i <= 80; i++)
                 {
                     Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                    rectangle2.Dispatcher.Invoke(action = new Action(() => rectangle2.Width = 243.2), System.Windows.Threading.DispatcherPriority.Normal);
+                    rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 243.2), System.Windows.Threading.DispatcherPriority.Normal);
                     lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
                         System.Windows.Threading.DispatcherPriority.Normal);
                 }
@@ -333,7 +333,7 @@ namespace VELVELOR
             // The registry step covers 81–90%, and the bar is set to 304 × 0.9 = 273.6.
             for (double i = 81; i <= 90; i++)
             {
-                rectangle2.Dispatcher.Invoke(action = new Action(() => rectangle2.Width = 273.6), System.Windows.Threading.DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 273.6), System.Windows.Threading.DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             } 
@@ -373,7 +373,7 @@ namespace VELVELOR
             // update query runs.
             for (double i = 91; i <= 95; i++)
             {
-                rectangle2.Dispatcher.Invoke(new Action(() => rectangle2.Width = 288.8), System.Windows.Threading.DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 288.8), System.Windows.Threading.DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
  
@@ -392,7 +392,7 @@ namespace VELVELOR
             for (double i = 96; i <= 100; i++)
             {
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectangle2.Dispatcher.Invoke(action = new Action(() => rectangle2.Width = 304), System.Windows.Threading.DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 304), System.Windows.Threading.DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             }

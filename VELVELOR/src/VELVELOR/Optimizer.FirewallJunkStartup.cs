@@ -69,7 +69,7 @@ namespace VELVELOR
         /// </summary>
         private void ActionDuringAbort()
         {
-            rectangle2.Width = 0;
+            rectProgressBar.Width = 0;
             lblPercentageProgress.Content = GetProgressBarValue(0);
             lblStatusFirewall.Text = string.Empty;
             lblStatusJunkFileCleanUp.Text = string.Empty;
@@ -145,7 +145,7 @@ namespace VELVELOR
             {
 
                 System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectangle2.Dispatcher.Invoke(progressBarValue = () => rectangle2.Width = 30.4, DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(progressBarValue = () => rectProgressBar.Width = 30.4, DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(() => lblPercentageProgress.Content = GetProgressBarValue(i), DispatcherPriority.Normal);
 
 
@@ -218,7 +218,7 @@ namespace VELVELOR
             {
 
                 System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectangle2.Dispatcher.Invoke(progressBarValue = () => rectangle2.Width = 60.8, DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(progressBarValue = () => rectProgressBar.Width = 60.8, DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(() => lblPercentageProgress.Content = GetProgressBarValue(i), DispatcherPriority.Normal);
 
 
@@ -366,7 +366,7 @@ namespace VELVELOR
             {
 
                 System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectangle2.Dispatcher.Invoke(progressBarValue = () => rectangle2.Width = 91.2, DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(progressBarValue = () => rectProgressBar.Width = 91.2, DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(() => lblPercentageProgress.Content = GetProgressBarValue(i), DispatcherPriority.Normal);
 
 

@@ -767,9 +767,9 @@ namespace VELVELOR
                             this.imgRegistryOptimizerStatus.IsEnabled = false;
                             this.lblStatusRegistryOptimizerLabel.IsEnabled = false;
                             this.imgDriverUpdateList.IsEnabled = false;
-                            this.lblVulnerablityFixStatus.IsEnabled = false;
+                            this.lblStatusDriversUpdateListLabel.IsEnabled = false;
                             this.lblStatusDriversUpdateList.IsEnabled = false;
-                            this.image13.IsEnabled = false;
+                            this.imgDriverUpdateListStatusImage.IsEnabled = false;
                             this.lblDriversupdateList.IsEnabled = false;
                         }));
         }
@@ -844,9 +844,9 @@ namespace VELVELOR
                             this.imgRegistryOptimizerStatus.IsEnabled = true;
                             this.lblStatusRegistryOptimizerLabel.IsEnabled = true;
                             this.imgDriverUpdateList.IsEnabled = true;
-                            this.lblVulnerablityFixStatus.IsEnabled = true;
+                            this.lblStatusDriversUpdateListLabel.IsEnabled = true;
                             this.lblStatusDriversUpdateList.IsEnabled = true;
-                            this.image13.IsEnabled = true;
+                            this.imgDriverUpdateListStatusImage.IsEnabled = true;
                             this.lblDriversupdateList.IsEnabled = true;
                         }));
         }

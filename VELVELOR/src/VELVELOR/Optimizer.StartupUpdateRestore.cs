@@ -172,7 +172,7 @@ namespace VELVELOR
                 // call shows the value current at that moment.
                 for (double i = 31; i <= 40; i++)
                 {
-                    rectangle2.Dispatcher.Invoke((System.Action) (() => rectangle2.Width = 121.6),
+                    rectProgressBar.Dispatcher.Invoke((System.Action) (() => rectProgressBar.Width = 121.6),
                                                  DispatcherPriority.Normal, null);
                     x = () => { lblPercentageProgress.Content = Clamp(i, 0, 100); };
                     lblPercentageProgress.Dispatcher.Invoke(x, DispatcherPriority.Normal, null);
@@ -324,7 +324,7 @@ namespace VELVELOR
             for (double i = 41; i <= 50; i++)
             {
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectangle2.Dispatcher.Invoke((System.Action) (() => rectangle2.Width = 152),
+                rectProgressBar.Dispatcher.Invoke((System.Action) (() => rectProgressBar.Width = 152),
                                              DispatcherPriority.Normal, null);
                 x = () => { lblPercentageProgress.Content = Clamp(i, 0, 100); };
                 lblPercentageProgress.Dispatcher.Invoke(x, DispatcherPriority.Normal, null);

@@ -183,12 +183,12 @@ namespace VELVELOR
         internal Button btnDriverUpdateList;
         internal Label lblDriversupdateList;
         internal Image imgDriverUpdateList;
-        internal Image image13;
-        internal Label lblVulnerablityFixStatus;
+        internal Image imgDriverUpdateListStatusImage;
+        internal Label lblStatusDriversUpdateListLabel;
         internal TextBlock lblStatusDriversUpdateList;
 
         internal Rectangle rectangle1;
-        internal Rectangle rectangle2;
+        internal Rectangle rectProgressBar;
         internal Image imgfooter;
         internal Button btnBuyNow;
         internal Button btnLabelSettings;
@@ -359,18 +359,18 @@ namespace VELVELOR
             lblDriversupdateList.MouseDown += lblDriversupdateList_MouseDown;
             imgDriverUpdateList = new Image();
             imgDriverUpdateList.MouseDown += imgDriverUpdateList_MouseDown;
-            image13 = new Image();
-            image13.MouseDown += image13_MouseDown;
-            lblVulnerablityFixStatus = new Label();
-            lblVulnerablityFixStatus.MouseDown += lblVulnerablityFixStatus_MouseDown;
+            imgDriverUpdateListStatusImage = new Image();
+            imgDriverUpdateListStatusImage.MouseDown += imgDriverUpdateListStatusImage_MouseDown;
+            lblStatusDriversUpdateListLabel = new Label();
+            lblStatusDriversUpdateListLabel.MouseDown += lblStatusDriversUpdateListLabel_MouseDown;
             lblStatusDriversUpdateList = new TextBlock();
             lblStatusDriversUpdateList.MouseDown += lblStatusDriversUpdateList_MouseDown;
-            root.Children.Add(CreateRow(btnDriverUpdateList, lblDriversupdateList, imgDriverUpdateList, image13, lblVulnerablityFixStatus, lblStatusDriversUpdateList));
+            root.Children.Add(CreateRow(btnDriverUpdateList, lblDriversupdateList, imgDriverUpdateList, imgDriverUpdateListStatusImage, lblStatusDriversUpdateListLabel, lblStatusDriversUpdateList));
 
             rectangle1 = new Rectangle();
-            rectangle2 = new Rectangle();
+            rectProgressBar = new Rectangle();
             root.Children.Add(rectangle1);
-            root.Children.Add(rectangle2);
+            root.Children.Add(rectProgressBar);
 
             imgfooter = new Image();
             btnBuyNow = new Button();
@@ -468,7 +468,7 @@ namespace VELVELOR
         /// false), BindItemCollection builds it; otherwise BindDataValues does. After that, both
         /// branches copy the same fields.
         /// </summary>
-        private void lblVulnerablityFixStatus_MouseDown(object sender, MouseButtonEventArgs e)
+        private void lblStatusDriversUpdateListLabel_MouseDown(object sender, MouseButtonEventArgs e)
         {
             OptimizerResult result;
             
@@ -514,8 +514,8 @@ namespace VELVELOR
         }
 
         /// <summary>
-        /// Same behaviour as lblVulnerablityFixStatus_MouseDown. Keep the four driver-row handlers
-        /// in step when the copied fields change.
+        /// Same behaviour as lblStatusDriversUpdateListLabel_MouseDown. Keep the four driver-row
+        /// handlers in step when the copied fields change.
         /// </summary>
         private void lblStatusDriversUpdateList_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -556,7 +556,7 @@ namespace VELVELOR
         /// Mouse handler for the driver row's status image. It opens the same driver update tab as
         /// the other driver-row handlers.
         /// </summary>
-        private void image13_MouseDown(object sender, MouseButtonEventArgs e)
+        private void imgDriverUpdateListStatusImage_MouseDown(object sender, MouseButtonEventArgs e)
         {
             OptimizerResult result;
             if (!_IsActive)
