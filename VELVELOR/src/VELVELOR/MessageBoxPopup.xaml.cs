@@ -36,17 +36,17 @@ namespace VELVELOR {
 
         private void btnActivate_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            string gvSoftwareSignInsuranceAppointLink = "http://www.optimizer.example/";
-            if (gvSoftwareSignInsuranceAppointLink != string.Empty)
+            string activationLink = "http://www.optimizer.example/";
+            if (activationLink != string.Empty)
             {
-                var uri = new System.Diagnostics.ProcessStartInfo
+                var startInfo = new System.Diagnostics.ProcessStartInfo
                 (
-                    gvSoftwareSignInsuranceAppointLink
+                    activationLink
                 );
 
                 // Opens the link with the system's default handler, normally the browser, and does
                 // not wait for it.
-                System.Diagnostics.Process.Start(uri);
+                System.Diagnostics.Process.Start(startInfo);
             }
         }
 

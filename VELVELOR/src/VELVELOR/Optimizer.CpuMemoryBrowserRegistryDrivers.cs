@@ -535,40 +535,40 @@ namespace VELVELOR
         {
             // Uses the same 0–28 slot layout as the result copy, so a new slot must be added to
             // all three binding methods.
-            OptimizerSettings anaValues = new OptimizerSettings();
-            anaValues.arrayValues[0] = itemCollection[0];
-            anaValues.arrayValues[1] = itemCollection[1];
-            anaValues.arrayValues[2] = itemCollection[2];
-            anaValues.arrayValues[3] = itemCollection[3];
-            anaValues.arrayValues[4] = itemCollection[4];
-            anaValues.arrayValues[5] = itemCollection[5];
-            anaValues.arrayValues[6] = itemCollection[6];
-            anaValues.arrayValues[7] = itemCollection[7];
-            anaValues.arrayValues[8] = itemCollection[8];
-            anaValues.arrayValues[9] = itemCollection[9]; 
-            anaValues.arrayValues[10] = itemCollection[10];
-            anaValues.arrayValues[11] = itemCollection[11];
-            anaValues.arrayValues[12] = itemCollection[12];
-            anaValues.arrayValues[13] = itemCollection[13];
-            anaValues.arrayValues[14] = itemCollection[14];
-            anaValues.arrayValues[15] = itemCollection[15]; 
+            OptimizerSettings settings = new OptimizerSettings();
+            settings.arrayValues[0] = itemCollection[0];
+            settings.arrayValues[1] = itemCollection[1];
+            settings.arrayValues[2] = itemCollection[2];
+            settings.arrayValues[3] = itemCollection[3];
+            settings.arrayValues[4] = itemCollection[4];
+            settings.arrayValues[5] = itemCollection[5];
+            settings.arrayValues[6] = itemCollection[6];
+            settings.arrayValues[7] = itemCollection[7];
+            settings.arrayValues[8] = itemCollection[8];
+            settings.arrayValues[9] = itemCollection[9]; 
+            settings.arrayValues[10] = itemCollection[10];
+            settings.arrayValues[11] = itemCollection[11];
+            settings.arrayValues[12] = itemCollection[12];
+            settings.arrayValues[13] = itemCollection[13];
+            settings.arrayValues[14] = itemCollection[14];
+            settings.arrayValues[15] = itemCollection[15]; 
             //// Added in version 1.0.0.8
-            anaValues.arrayValues[16] = itemCollection[16];
-            anaValues.arrayValues[17] = itemCollection[17];
-            anaValues.arrayValues[18] = itemCollection[18];
-            anaValues.arrayValues[19] = itemCollection[19];
-            anaValues.arrayValues[20] = itemCollection[20];
-            anaValues.arrayValues[21] = itemCollection[21];
-            anaValues.arrayValues[22] = itemCollection[22];
-            anaValues.arrayValues[23] = itemCollection[23];
-            anaValues.arrayValues[24] = itemCollection[24];
+            settings.arrayValues[16] = itemCollection[16];
+            settings.arrayValues[17] = itemCollection[17];
+            settings.arrayValues[18] = itemCollection[18];
+            settings.arrayValues[19] = itemCollection[19];
+            settings.arrayValues[20] = itemCollection[20];
+            settings.arrayValues[21] = itemCollection[21];
+            settings.arrayValues[22] = itemCollection[22];
+            settings.arrayValues[23] = itemCollection[23];
+            settings.arrayValues[24] = itemCollection[24];
             //// Added in version 1.0.0.12
-            anaValues.arrayValues[25] = itemCollection[25];
-            anaValues.arrayValues[26] = itemCollection[26];
-            anaValues.arrayValues[27] = itemCollection[27];
-            anaValues.arrayValues[28] = itemCollection[28];       
+            settings.arrayValues[25] = itemCollection[25];
+            settings.arrayValues[26] = itemCollection[26];
+            settings.arrayValues[27] = itemCollection[27];
+            settings.arrayValues[28] = itemCollection[28];       
 
-            return anaValues;
+            return settings;
         }
     }
 }

@@ -88,11 +88,11 @@ namespace VELVELOR
 
         #region ReturnProgressBar
 
-        private string GetProgressBarValue(double ID)
+        private string GetProgressBarValue(double progress)
         {
 
             double maxValue = 100.0;
-            double value = ID / maxValue * 100;
+            double value = progress / maxValue * 100;
             value = Math.Round(value, 2);
             return value + " %";
 

@@ -409,12 +409,12 @@ namespace VELVELOR
             // DateTime.ToString() with no format uses the current culture. The stored scan date
             // therefore follows the user's regional settings, and anything that reads it back has
             // to parse it with the same culture.
-            var niDateTimeScanned = DateTime.Now;
-            var write = new Util.RegistryManager();
+            var dateTimeScanned = DateTime.Now;
+            var registryManager = new Util.RegistryManager();
             // Both counts are stored as decimal text, not as numbers.
-            write.Write(FIX_COUNT_KEY, this.fixedCount.ToString());
-            write.Write(PROBLEM_COUNT_KEY, this.problemCount.ToString());
-            write.Write(LAST_SCANDATE_KEY, niDateTimeScanned.ToString());
+            registryManager.Write(FIX_COUNT_KEY, this.fixedCount.ToString());
+            registryManager.Write(PROBLEM_COUNT_KEY, this.problemCount.ToString());
+            registryManager.Write(LAST_SCANDATE_KEY, dateTimeScanned.ToString());
         }
 
         /// <summary>

@@ -355,16 +355,16 @@ namespace VELVELOR
                     // (the year). Substring(4, 2) gives the month and Substring(6, 2) gives the
                     // day. Together they build "MM-dd-yyyy"; for example, "yyyy" "mm" "dd" becomes
                     // "mm-dd-yyyy". Any other length shifts these cuts.
-                    var creationstatus = mo["CreationTime"].ToString();
-                    var cretionstatus2 = creationstatus.Substring(0, creationstatus.Length - 17);
-                    var cretionstatus1 = creationstatus.Substring(0, creationstatus.Length - 21);
-                    var cretionstatus3 = creationstatus.Substring(4, creationstatus.Length - 23);
-                    var cretionstatus4 = creationstatus.Substring(6, creationstatus.Length - 23);
-                    var cretionstatus5 = cretionstatus3 + "-" + cretionstatus4 + "-" + cretionstatus1;
+                    var creationTimeText = mo["CreationTime"].ToString();
+                    var cretionstatus2 = creationTimeText.Substring(0, creationTimeText.Length - 17);
+                    var year = creationTimeText.Substring(0, creationTimeText.Length - 21);
+                    var month = creationTimeText.Substring(4, creationTimeText.Length - 23);
+                    var day = creationTimeText.Substring(6, creationTimeText.Length - 23);
+                    var creationDateText = month + "-" + day + "-" + year;
                     // The text is parsed in that fixed order, whatever the current culture. If the
                     // parse fails, creationTime becomes DateTime.MinValue, so that point never
                     // matches today.
-                    DateTime.TryParseExact(cretionstatus5, "MM-dd-yyyy", System.Globalization.CultureInfo.InvariantCulture,
+                    DateTime.TryParseExact(creationDateText, "MM-dd-yyyy", System.Globalization.CultureInfo.InvariantCulture,
                         System.Globalization.DateTimeStyles.None, out creationTime);
                     DateTime dCurrentDate = DateTime.Now;
                     DateTime dInputDate = creationTime;
