@@ -18,7 +18,7 @@ namespace Business
         {
             DataSet ds = new DataSet();
             string connectionString = ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString;
-            using (SqlCeConnection connection = new SqlCeConnection(ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString))
+            using (SqlCeConnection connection = new SqlCeConnection(connectionString))
             {
                 try
                 {
@@ -52,7 +52,7 @@ namespace Business
         {
             DataSet ds = new DataSet();
             string connectionString = ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString;
-            using (SqlCeConnection connection = new SqlCeConnection(ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString))
+            using (SqlCeConnection connection = new SqlCeConnection(connectionString))
             {
                 try
                 {
@@ -86,7 +86,7 @@ namespace Business
         {
             DataSet ds = new DataSet();
             string connectionString = ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString;
-            using (SqlCeConnection connection = new SqlCeConnection(ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString))
+            using (SqlCeConnection connection = new SqlCeConnection(connectionString))
             {
                 try
                 {
@@ -120,7 +120,7 @@ namespace Business
         {
             DataSet ds = new DataSet();
             string connectionString = ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString;
-            using (SqlCeConnection connection = new SqlCeConnection(ConfigurationManager.ConnectionStrings["connectionstring"].ConnectionString))
+            using (SqlCeConnection connection = new SqlCeConnection(connectionString))
             {
                 try
                 {

@@ -50,8 +50,8 @@ namespace VELVELOR
                inParams["RestorePointType"] = 12; // APPLICATION_INSTALL
                inParams["EventType"] = 100; // BEGIN_SYSTEM_CHANGE
                
-               //Execute the method and obtain the return values.
-               ManagementBaseObject outParams = mc.InvokeMethod("CreateRestorePoint", inParams, null);   
+               //Execute the method.
+               mc.InvokeMethod("CreateRestorePoint", inParams, null);   
             }
             catch(Exception) 
             { 
@@ -70,15 +70,14 @@ namespace VELVELOR
 
               
             /*Initailize the Rectangle Control and Percentage label*/
-            Action action = null;
             // Because Invoke is synchronous, each lambda reads the loop variable i before the next
             // iteration changes it. A switch to BeginInvoke would show later values.
             for (double i = 51; i <= 60; i++)
             {
                 // The bar's full width is 304. This step holds it at 60%: 304 × 0.6 = 182.4. With
                 // no Sleep in this loop, the label jumps straight to 60%.
-                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 182.4), System.Windows.Threading.DispatcherPriority.Normal);
-                lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
+                rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 182.4), System.Windows.Threading.DispatcherPriority.Normal);
+                lblPercentageProgress.Dispatcher.Invoke(new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             }
 
@@ -141,7 +140,7 @@ namespace VELVELOR
                 _counter.Dispose();
                 ramCounter.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -159,7 +158,6 @@ namespace VELVELOR
             imgMemoryCheck.Dispatcher.Invoke(new Action(() => ImageBehavior.SetAnimatedSource(imgMemoryCheck, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif")))), DispatcherPriority.Normal);
 
             /*Update the Rectangle Control */
-            Action action = null;
             // Each step advances the label by ten points, here 61 to 70, and the bar to its share
             // of 304: 304 × 0.7 = 212.8.
             for (double i = 61; i <= 70; i++)
@@ -167,8 +165,8 @@ namespace VELVELOR
                 // The 125 ms pause spreads ten updates over about 1.25 s, so the change is
                 // visible.
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 212.8), System.Windows.Threading.DispatcherPriority.Normal);
-                lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
+                rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 212.8), System.Windows.Threading.DispatcherPriority.Normal);
+                lblPercentageProgress.Dispatcher.Invoke(new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             }
             imgMemoryCheck.Dispatcher.Invoke(new Action(() => ImageBehavior.GetAnimationController(imgMemoryCheck).Play()), DispatcherPriority.Normal); 
@@ -281,13 +279,12 @@ namespace VELVELOR
                 lblStatusNowScanning.Dispatcher.Invoke(new Action(() => lblStatusNowScanning.Content = "BROWSER CHECK"), DispatcherPriority.Normal);
                 imgBrowserCheck.Dispatcher.Invoke(new Action(() => ImageBehavior.SetAnimatedSource(imgBrowserCheck, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif")))), DispatcherPriority.Normal);
                  
-                Action action = null;
                 // The browser step covers 71–80%, and the bar reaches 304 × 0.8 = 243.2.
                 for (double i = 71; i <= 80; i++)
                 {
                     Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                    rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 243.2), System.Windows.Threading.DispatcherPriority.Normal);
-                    lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
+                    rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 243.2), System.Windows.Threading.DispatcherPriority.Normal);
+                    lblPercentageProgress.Dispatcher.Invoke(new Action(() => lblPercentageProgress.Content = i + "%"),
                         System.Windows.Threading.DispatcherPriority.Normal);
                 }
                 imgBrowserCheck.Dispatcher.Invoke(new Action(() => ImageBehavior.GetAnimationController(imgBrowserCheck).Play()), DispatcherPriority.Normal);
@@ -329,12 +326,11 @@ namespace VELVELOR
             imgRegistryOptimizer.Dispatcher.Invoke(new Action(() => ImageBehavior.SetAnimatedSource(imgRegistryOptimizer, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif")))), DispatcherPriority.Normal);
              
             /*Dummy Display - Until Option Step is Loaded */
-            Action action = null;
             // The registry step covers 81–90%, and the bar is set to 304 × 0.9 = 273.6.
             for (double i = 81; i <= 90; i++)
             {
-                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 273.6), System.Windows.Threading.DispatcherPriority.Normal);
-                lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
+                rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 273.6), System.Windows.Threading.DispatcherPriority.Normal);
+                lblPercentageProgress.Dispatcher.Invoke(new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             } 
             imgRegistryOptimizer.Dispatcher.Invoke(new Action(() => ImageBehavior.GetAnimationController(imgRegistryOptimizer).Play()), DispatcherPriority.Normal);
@@ -368,13 +364,12 @@ namespace VELVELOR
             imgDriverUpdateList.Dispatcher.Invoke(new Action(() => ImageBehavior.SetAnimatedSource(imgDriverUpdateList, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif")))), DispatcherPriority.Normal);
 
             /*Initial Display - Until Option Step is Loaded */
-            Action action = null;
             // This first loop stops at 95%, and the bar is set to 304 × 0.95 = 288.8, before the
             // update query runs.
             for (double i = 91; i <= 95; i++)
             {
                 rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 288.8), System.Windows.Threading.DispatcherPriority.Normal);
-                lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
+                lblPercentageProgress.Dispatcher.Invoke(new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
  
             }
@@ -387,13 +382,12 @@ namespace VELVELOR
              WindowsUpdatedVersion();   
 
             /*After Finish all operation..... */
-            action = null;
             // The loop goes on from 96 to 100% at the full width of 304.
             for (double i = 96; i <= 100; i++)
             {
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectProgressBar.Dispatcher.Invoke(action = new Action(() => rectProgressBar.Width = 304), System.Windows.Threading.DispatcherPriority.Normal);
-                lblPercentageProgress.Dispatcher.Invoke(action = new Action(() => lblPercentageProgress.Content = i + "%"),
+                rectProgressBar.Dispatcher.Invoke(new Action(() => rectProgressBar.Width = 304), System.Windows.Threading.DispatcherPriority.Normal);
+                lblPercentageProgress.Dispatcher.Invoke(new Action(() => lblPercentageProgress.Content = i + "%"),
                     System.Windows.Threading.DispatcherPriority.Normal);
             }
             btnDriverUpdateList.Dispatcher.Invoke(new Action(() => btnDriverUpdateList.Background = new SolidColorBrush(Colors.LightGray)), DispatcherPriority.Normal);

@@ -131,7 +131,6 @@ namespace VELVELOR
         public void FirewallStatus()
         {
             //1------
-            Action progressBarValue = null;
 
             lblStatusFirewall.Dispatcher.Invoke(() => lblStatusFirewall.Text = "PROCESSING", DispatcherPriority.Normal);
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "FIREWALL", DispatcherPriority.Normal);
@@ -145,7 +144,7 @@ namespace VELVELOR
             {
 
                 System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectProgressBar.Dispatcher.Invoke(progressBarValue = () => rectProgressBar.Width = 30.4, DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(() => rectProgressBar.Width = 30.4, DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(() => lblPercentageProgress.Content = GetProgressBarValue(i), DispatcherPriority.Normal);
 
 
@@ -203,7 +202,6 @@ namespace VELVELOR
         private void TempFileCleanUp()
         {
             //1------
-            Action progressBarValue = null;
 
             lblStatusJunkFileCleanUp.Dispatcher.Invoke(() => lblStatusJunkFileCleanUp.Text = "PROCESSING", DispatcherPriority.Normal);
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "JUNK FILE CLEANUP", DispatcherPriority.Normal);
@@ -218,7 +216,7 @@ namespace VELVELOR
             {
 
                 System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectProgressBar.Dispatcher.Invoke(progressBarValue = () => rectProgressBar.Width = 60.8, DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(() => rectProgressBar.Width = 60.8, DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(() => lblPercentageProgress.Content = GetProgressBarValue(i), DispatcherPriority.Normal);
 
 
@@ -303,7 +301,7 @@ namespace VELVELOR
                         junkFileCleanup.Add(item.Text);
                     }
                 }
-                catch (Exception Ex)
+                catch (Exception)
                 {
 
                 }
@@ -326,7 +324,7 @@ namespace VELVELOR
                         junkFileCleanup.Add(item.Text);
                     }
                 }
-                catch (Exception Ex)
+                catch (Exception)
                 {
 
                 }
@@ -352,7 +350,6 @@ namespace VELVELOR
         private void SystemStartUp()
         {
             //1------
-            Action progressBarValue = null;
 
             lblStatusSystemStartUp.Dispatcher.Invoke(() => lblStatusSystemStartUp.Text = "PROCESSING", DispatcherPriority.Normal);
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "SYSTEM STARTUP", DispatcherPriority.Normal);
@@ -366,7 +363,7 @@ namespace VELVELOR
             {
 
                 System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(125));
-                rectProgressBar.Dispatcher.Invoke(progressBarValue = () => rectProgressBar.Width = 91.2, DispatcherPriority.Normal);
+                rectProgressBar.Dispatcher.Invoke(() => rectProgressBar.Width = 91.2, DispatcherPriority.Normal);
                 lblPercentageProgress.Dispatcher.Invoke(() => lblPercentageProgress.Content = GetProgressBarValue(i), DispatcherPriority.Normal);
 
 

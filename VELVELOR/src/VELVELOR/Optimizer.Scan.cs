@@ -142,7 +142,6 @@ namespace VELVELOR
             var hr = string.Empty;
             var sw = new Stopwatch();
             sw.Start();
-            var ts = sw.Elapsed;
             // The label is built from the Hours, Minutes and Seconds parts of Elapsed, not the
             // totals. For example, 75 seconds gives "0 hr 1 min 15 sec". Any part of a day is
             // dropped, because Hours only runs from 0 to 23.
@@ -151,7 +150,6 @@ namespace VELVELOR
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.FirewallStatus(); /* firewall status check*/
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
@@ -159,49 +157,41 @@ namespace VELVELOR
             // spent in the check that follows appears only at the next update.
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.TempFileCleanUp(); /* file cleanup*/
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.SystemStartUp(); /* system startup status*/
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.WindowsUpdateStatus(); /* windows update status*/
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.RestorePointStatus(); /* restorepoint status */
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.CPUUsage(); /* cpu usage */
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.MemoryCheck(); /*memory check*/
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.BrowserCheck(); /* browser check */
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
             this.lblTimeElapsed.Dispatcher.Invoke(() => this.lblTimeElapsed.Content = hr + " hr " + min + " min " + sec + " sec "); /*label*/
             this.RegistryOptimizer(); /* registry optimizer*/
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
@@ -209,7 +199,6 @@ namespace VELVELOR
             // The checks run one after another on this thread, and each must return before the
             // next starts. A check that blocks holds up every check after it and the final save.
             this.DriversUpdateList();
-            ts = sw.Elapsed;
             sec = sw.Elapsed.Seconds.ToString();
             min = sw.Elapsed.Minutes.ToString();
             hr = sw.Elapsed.Hours.ToString();
@@ -604,14 +593,9 @@ namespace VELVELOR
             // match so far.
             _sMatch = data;
             _iResultsCounter++;
-            string MyValue0 = root.ToString();
-            string MyValue1 = key;
-            string MyValue2 = value;
-            string MyValue3 = data;
-            string MyValue4 = id.ToString();
             // Each entry is the root key name, the key and the value name joined by single spaces.
             // The matched data and the result type are not part of the entry.
-            this.list.Add(MyValue0 + " " + MyValue1 + " " + MyValue2);
+            this.list.Add(root + " " + key + " " + value);
         }
 
         /// <summary>

@@ -49,7 +49,6 @@ namespace VELVELOR
                         // Substring(9) throws ArgumentOutOfRangeException when a key is shorter
                         // than 9 characters, which aborts the whole loop.
                         subKey = subKey.Substring(9);
-                        subKey = subKey.ToString();
                         SetStartup(value, false);
                     }
                 }
@@ -105,7 +104,6 @@ namespace VELVELOR
                     DispatcherPriority.Normal, null);
                 lblStatusNowScanning.Dispatcher.Invoke((System.Action) (() => lblStatusNowScanning.Content = "P2P SOFTWARE"),DispatcherPriority.Normal,null);
                 itemCollection[13] = "NoIssue";
-                System.Windows.Forms.ListViewItem lv2 = new System.Windows.Forms.ListViewItem(item);
             }
             return count;
         }
@@ -130,7 +128,7 @@ namespace VELVELOR
                 {
                     rk.Close();
                     rk = Registry.LocalMachine.OpenSubKey(runKey, true);
-                    rk.SetValue(AppName, System.Windows.Forms.Application.ExecutablePath.ToString());
+                    rk.SetValue(AppName, System.Windows.Forms.Application.ExecutablePath);
                     rk.Close();
                 }
                 else
@@ -166,7 +164,6 @@ namespace VELVELOR
                                                          new Uri(
                                                              @"pack://application:,,,/VELVELOR;component/Images/Loading.gif")))),
                     DispatcherPriority.Normal, null);
-                Action x = null;
                 // The percentage label steps through 31 to 40 while the bar width stays fixed at
                 // 121.6. The lambda captures the loop variable, but Invoke is synchronous, so each
                 // call shows the value current at that moment.
@@ -174,8 +171,8 @@ namespace VELVELOR
                 {
                     rectProgressBar.Dispatcher.Invoke((System.Action) (() => rectProgressBar.Width = 121.6),
                                                  DispatcherPriority.Normal, null);
-                    x = () => { lblPercentageProgress.Content = Clamp(i, 0, 100); };
-                    lblPercentageProgress.Dispatcher.Invoke(x, DispatcherPriority.Normal, null);
+                    lblPercentageProgress.Dispatcher.Invoke((System.Action) (() => { lblPercentageProgress.Content = Clamp(i, 0, 100); }),
+                                                            DispatcherPriority.Normal, null);
                 }
                 imgWindowsUpdate.Dispatcher.Invoke(
                     (System.Action) (() => ImageBehavior.GetAnimationController(imgWindowsUpdate).Play()),
@@ -318,7 +315,6 @@ namespace VELVELOR
                                                 new BitmapImage(
                                                     new Uri(@"pack://application:,,,/VELVELOR;component/Images/Loading.gif"))
                     )), DispatcherPriority.Normal, null);
-            Action x = null;
             // The percentage runs from 41 to 50, with a 125 ms pause per step, so this loop adds
             // about 1.25 seconds before the WMI query starts.
             for (double i = 41; i <= 50; i++)
@@ -326,8 +322,8 @@ namespace VELVELOR
                 Thread.Sleep(TimeSpan.FromMilliseconds(125));
                 rectProgressBar.Dispatcher.Invoke((System.Action) (() => rectProgressBar.Width = 152),
                                              DispatcherPriority.Normal, null);
-                x = () => { lblPercentageProgress.Content = Clamp(i, 0, 100); };
-                lblPercentageProgress.Dispatcher.Invoke(x, DispatcherPriority.Normal, null);
+                lblPercentageProgress.Dispatcher.Invoke((System.Action) (() => { lblPercentageProgress.Content = Clamp(i, 0, 100); }),
+                                                        DispatcherPriority.Normal, null);
             }
             imgSystemRestore.Dispatcher.Invoke(
                 (System.Action) (() => ImageBehavior.GetAnimationController(imgSystemRestore).Play()),
@@ -341,22 +337,18 @@ namespace VELVELOR
             try
             {
                 DateTime creationTime = new DateTime();
-                int restorepointcount = 0;
-                int restorepointcount1 = 0;
                 int flag = 0;
                 // Every restore point is visited, but flag stops any further matches from updating
                 // the screen once one point dated today has been found.
                 foreach (ManagementObject mo in moc)
                 {
-                    restorepointcount += 1;
                     // CreationTime is a WMI datetime string of 25 characters, in the form
-                    // yyyymmddHHMMSS.mmmmmm followed by a sign and three offset digits. Length-17
-                    // keeps the first 8 characters (the date), and Length-21 keeps the first 4
-                    // (the year). Substring(4, 2) gives the month and Substring(6, 2) gives the
-                    // day. Together they build "MM-dd-yyyy"; for example, "yyyy" "mm" "dd" becomes
-                    // "mm-dd-yyyy". Any other length shifts these cuts.
+                    // yyyymmddHHMMSS.mmmmmm followed by a sign and three offset digits. Length-21
+                    // keeps the first 4 characters (the year). Substring(4, 2) gives the month and
+                    // Substring(6, 2) gives the day. Together they build "MM-dd-yyyy"; for
+                    // example, "yyyy" "mm" "dd" becomes "mm-dd-yyyy". Any other length shifts
+                    // these cuts.
                     var creationTimeText = mo["CreationTime"].ToString();
-                    var cretionstatus2 = creationTimeText.Substring(0, creationTimeText.Length - 17);
                     var year = creationTimeText.Substring(0, creationTimeText.Length - 21);
                     var month = creationTimeText.Substring(4, creationTimeText.Length - 23);
                     var day = creationTimeText.Substring(6, creationTimeText.Length - 23);
@@ -367,17 +359,10 @@ namespace VELVELOR
                     DateTime.TryParseExact(creationDateText, "MM-dd-yyyy", System.Globalization.CultureInfo.InvariantCulture,
                         System.Globalization.DateTimeStyles.None, out creationTime);
                     DateTime dCurrentDate = DateTime.Now;
-                    DateTime dInputDate = creationTime;
                     // "Created today" is decided by comparing the two dates formatted the same
                     // way, so the time of day plays no part.
                     string CurrentDate = dCurrentDate.ToString("MM/dd/yyyy");
                     string InputDate = creationTime.ToString("MM/dd/yyyy");
-                    dCurrentDate = dCurrentDate.Date;
-                    creationTime = creationTime.Date;
-                    TimeSpan span = creationTime - dCurrentDate;
-                    double dayDiff = span.TotalDays;
-                    DateTime x30DayMonth = dCurrentDate.AddDays(-7).Date;
-                    string time30Month = x30DayMonth.ToString("MM/dd/yyyy");
                     if (flag == 0)
                     {
                         if (InputDate == CurrentDate)
@@ -408,7 +393,6 @@ namespace VELVELOR
                 if (flag == 0)
                 {
                     CreateRestorePoint("CheckPoint");
-                    restorepointcount1 += 1;
                     item[0] = "Restore Point Daily Status - Restore point was not created today.Restore Point was successfully created.";
                     itemCollection[4] = "Restore Point Daily Status - Restore point was not created today.Restore Point was successfully created.";
                     itemCollection[15] = "Issues";
