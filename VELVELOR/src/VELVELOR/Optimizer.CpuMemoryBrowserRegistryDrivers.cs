@@ -91,7 +91,6 @@ namespace VELVELOR
             /*Check For the CPU Percentage*/
             CPUUsagePercentage();
 
-            /*STEP:2 - Check if CPU Values are same as Problem Count*/
             AllowUIToUpdate();
 
             /*Setting The GUI background for Complete*/
@@ -335,7 +334,6 @@ namespace VELVELOR
             } 
             imgRegistryOptimizer.Dispatcher.Invoke(new Action(() => ImageBehavior.GetAnimationController(imgRegistryOptimizer).Play()), DispatcherPriority.Normal);
              
-            /*1 Passed*/
             fixedCount++;
             problemCount++;
             AllowUIToUpdate();

@@ -130,8 +130,6 @@ namespace VELVELOR
 
         public void FirewallStatus()
         {
-            //1------
-
             lblStatusFirewall.Dispatcher.Invoke(() => lblStatusFirewall.Text = "PROCESSING", DispatcherPriority.Normal);
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "FIREWALL", DispatcherPriority.Normal);
             imgFirewallStatus.Dispatcher.Invoke(() => ImageBehavior.SetAnimatedSource(imgFirewallStatus, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif"))), DispatcherPriority.Normal);
@@ -153,7 +151,6 @@ namespace VELVELOR
             //To Ensure the Static Text is Updated alongside the progress	
             AllowUIToUpdate();
 
-            //2-----
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "JUNK FILE CLEAN UP", DispatcherPriority.Normal);
 
             //Firewall Status
@@ -201,8 +198,6 @@ namespace VELVELOR
 
         private void TempFileCleanUp()
         {
-            //1------
-
             lblStatusJunkFileCleanUp.Dispatcher.Invoke(() => lblStatusJunkFileCleanUp.Text = "PROCESSING", DispatcherPriority.Normal);
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "JUNK FILE CLEANUP", DispatcherPriority.Normal);
             imgJunkFileCleanUp.Dispatcher.Invoke(() => ImageBehavior.SetAnimatedSource(imgJunkFileCleanUp, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif"))), DispatcherPriority.Normal);
@@ -210,7 +205,6 @@ namespace VELVELOR
             //Assigning the progressbar value without blocking the thread
             //---Start----
 
-            //2-----
             //Junk File CleanUp			
             for (double i = 11; i <= 20; i++)
             {
@@ -283,8 +277,6 @@ namespace VELVELOR
             string[] itemArray = new string[4];
             string timeString = string.Empty;
 
-            //vii)List - Add size,Time_Date  and File Name
-
             foreach (System.IO.DirectoryInfo directory in directories)
             {
                 try
@@ -349,8 +341,6 @@ namespace VELVELOR
 
         private void SystemStartUp()
         {
-            //1------
-
             lblStatusSystemStartUp.Dispatcher.Invoke(() => lblStatusSystemStartUp.Text = "PROCESSING", DispatcherPriority.Normal);
             lblStatusNowScanning.Dispatcher.Invoke(() => lblStatusNowScanning.Content = "SYSTEM STARTUP", DispatcherPriority.Normal);
             imgSystemStartUp.Dispatcher.Invoke(() => ImageBehavior.SetAnimatedSource(imgSystemStartUp, new BitmapImage(new Uri("pack://application:,,,/VELVELOR;component/Images/Loading.gif"))), DispatcherPriority.Normal);
@@ -358,7 +348,6 @@ namespace VELVELOR
             //Assigning the progressbar value without blocking the thread
             //---Start----
 
-            //2------
             for (double i = 21; i <= 30; i++)
             {
 
