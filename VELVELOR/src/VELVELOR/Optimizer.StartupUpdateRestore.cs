@@ -180,13 +180,13 @@ namespace VELVELOR
                 AllowUIToUpdate();
                 lblStatusNowScanning.Dispatcher.Invoke((System.Action) (() => lblStatusNowScanning.Content = "WINDOWS UPDATE"),DispatcherPriority.Normal,null);
                 var item = new string[3];
-                // Two AutomaticUpdates instances are created: obja is only read, and obj is only
-                // written and saved.
-                var obj = new WUApiLib.AutomaticUpdates();
-                var obja = new WUApiLib.AutomaticUpdates();
+                // Two AutomaticUpdates instances are created: currentUpdates is only read, and
+                // changedUpdates is only written and saved.
+                var changedUpdates = new WUApiLib.AutomaticUpdates();
+                var currentUpdates = new WUApiLib.AutomaticUpdates();
                 // Only the Disabled level is changed. Every other level is reported as it is, and
                 // each branch sets slot 14 to "ON".
-                if (obja.Settings.NotificationLevel == WUApiLib.AutomaticUpdatesNotificationLevel.aunlNotConfigured)
+                if (currentUpdates.Settings.NotificationLevel == WUApiLib.AutomaticUpdatesNotificationLevel.aunlNotConfigured)
                 {
                    item[0] = "Windows Update Status - Automatic Updates is not configured by the user.";
                     itemCollection[3] = "Windows Update Status - Automatic Updates is not configured by the user.";
@@ -198,12 +198,12 @@ namespace VELVELOR
                         DispatcherPriority.Normal, null);
                     itemCollection[14] = "ON";
                 }
-                else if (obja.Settings.NotificationLevel == WUApiLib.AutomaticUpdatesNotificationLevel.aunlDisabled)
+                else if (currentUpdates.Settings.NotificationLevel == WUApiLib.AutomaticUpdatesNotificationLevel.aunlDisabled)
                 {
                     // Disabled becomes ScheduledInstallation, and Save persists the change. This
                     // is the only branch that increments fixedCount and problemCount.
-                    obj.Settings.NotificationLevel = WUApiLib.AutomaticUpdatesNotificationLevel.aunlScheduledInstallation;
-                    obj.Settings.Save();
+                    changedUpdates.Settings.NotificationLevel = WUApiLib.AutomaticUpdatesNotificationLevel.aunlScheduledInstallation;
+                    changedUpdates.Settings.Save();
                     fixedCount++;
                     problemCount++;
                     item[0] = "Windows Update Status - Automatic Updates was in the disabled state. It is now turned ON";
@@ -216,7 +216,7 @@ namespace VELVELOR
                         DispatcherPriority.Normal, null);
                     itemCollection[14] = "ON";
                 }
-                else if (obja.Settings.NotificationLevel == WUApiLib.AutomaticUpdatesNotificationLevel.aunlNotifyBeforeDownload)
+                else if (currentUpdates.Settings.NotificationLevel == WUApiLib.AutomaticUpdatesNotificationLevel.aunlNotifyBeforeDownload)
                 {
                     item[0] = "Windows Update Status - Notify before download.";
                     itemCollection[3] = "Windows Update Status - Notify before download.Notify the user before downloading and installing the updates in the system.";
@@ -228,7 +228,7 @@ namespace VELVELOR
                         DispatcherPriority.Normal, null);
                     itemCollection[14] = "ON";
                 }
-                else if (obja.Settings.NotificationLevel ==
+                else if (currentUpdates.Settings.NotificationLevel ==
                          WUApiLib.AutomaticUpdatesNotificationLevel.aunlNotifyBeforeInstallation)
                 {
                     item[0] = "Windows Update Status - Notify before installation.";
@@ -244,7 +244,7 @@ namespace VELVELOR
                         DispatcherPriority.Normal, null);
                     itemCollection[14] = "ON";
                 }
-                else if (obja.Settings.NotificationLevel ==
+                else if (currentUpdates.Settings.NotificationLevel ==
                          WUApiLib.AutomaticUpdatesNotificationLevel.aunlScheduledInstallation)
                 {
                     item[0] = "Windows Update Status - Scheduled Installation.";
